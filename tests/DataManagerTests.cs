@@ -137,19 +137,30 @@ public class DataManagerTests
     }
 
     [Fact]
-    public void Stage_Bonus_Gives_Clear_Points_And_Unlocks_A_Part()
+    public void Stage_Bonus_Gives_Clear_Points_Each_Time_And_Unlocks_Each_Part_Once()
     {
-        DataManager.Req_Give_Stage_Bonus(3);
+        for (int i = 0; i < 2; i++)
+        {
+            for (int Stage = 1; Stage <= 5; Stage++)
+            {
+                DataManager.Req_Give_Stage_Bonus(Stage);
+            }
+        }
 
-        Assert.Equal((ulong)DataManager.STAGE_CLEAR_BONUS_3, DataManager.m_nPointTotal);
-        Assert.Single(DataManager.m_lstPurchasedPart);
+        ulong Total = 2UL * (DataManager.STAGE_CLEAR_BONUS_1 + DataManager.STAGE_CLEAR_BONUS_2 + DataManager.STAGE_CLEAR_BONUS_3 + DataManager.STAGE_CLEAR_BONUS_4 + DataManager.STAGE_CLEAR_BONUS_5);
+        Assert.Equal(Total, DataManager.m_nPointTotal);
+        Assert.Equal(5, DataManager.m_lstPurchasedPart.Count);
+        Assert.True(DataManager.Req_Is_Purchased(DataManager.CUSTOM_PARTS_KIND.CLOTHES, 1, 1));
+        Assert.True(DataManager.Req_Is_Purchased(DataManager.CUSTOM_PARTS_KIND.SHOES, 1, 1));
         Assert.True(DataManager.Req_Is_Purchased(DataManager.CUSTOM_PARTS_KIND.SOCKS, 2, 2));
+        Assert.True(DataManager.Req_Is_Purchased(DataManager.CUSTOM_PARTS_KIND.CLOTHES, 3, 1));
+        Assert.True(DataManager.Req_Is_Purchased(DataManager.CUSTOM_PARTS_KIND.CLOTHES, 4, 8));
 
         DataManager.Req_Give_Stage_Bonus(6);
         DataManager.Req_Give_Stage_Bonus(0);
 
-        Assert.Equal((ulong)DataManager.STAGE_CLEAR_BONUS_3, DataManager.m_nPointTotal);
-        Assert.Single(DataManager.m_lstPurchasedPart);
+        Assert.Equal(Total, DataManager.m_nPointTotal);
+        Assert.Equal(5, DataManager.m_lstPurchasedPart.Count);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -570,7 +570,7 @@ public static class DataManager
                 break;
             case 4:
                 m_nPointTotal += STAGE_CLEAR_BONUS_4;
-                if (!Req_Is_Purchased(CUSTOM_PARTS_KIND.SOCKS, 3,1))
+                if (!Req_Is_Purchased(CUSTOM_PARTS_KIND.CLOTHES, 3,1))
                 {
                     PurchasePart_Info Temp;
                     Temp.m_CustomPartKind = CUSTOM_PARTS_KIND.CLOTHES;
@@ -582,7 +582,7 @@ public static class DataManager
                 break;
             case 5:
                 m_nPointTotal += STAGE_CLEAR_BONUS_5;
-                if (!Req_Is_Purchased(CUSTOM_PARTS_KIND.CLOTHES, 4, SCORE_RATE))
+                if (!Req_Is_Purchased(CUSTOM_PARTS_KIND.CLOTHES, 4, 8))
                 {
                     PurchasePart_Info Temp;
                     Temp.m_CustomPartKind = CUSTOM_PARTS_KIND.CLOTHES;
