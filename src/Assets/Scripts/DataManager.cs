@@ -684,15 +684,15 @@ public static class DataManager
         hex = hex.Replace("0x", string.Empty);
         hex = hex.Replace("#", string.Empty);
         byte a = 255;
-        byte b = byte.Parse(hex.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-        byte c = byte.Parse(hex.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-        byte d = byte.Parse(hex.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+        byte r = byte.Parse(hex.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+        byte g = byte.Parse(hex.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+        byte b = byte.Parse(hex.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
         if (hex.Length == (6 + 2)&& bAlpha)
         {
             a = byte.Parse(hex.Substring(6, 2), System.Globalization.NumberStyles.HexNumber);
         }
 
-        return new Color32(b,c,d,a);
+        return new Color32(r,g,b,a);
     }
     #endregion
     #endregion
