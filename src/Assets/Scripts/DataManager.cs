@@ -402,7 +402,7 @@ public static class DataManager
         #endregion
 
         #region play item
-        m_fHealth = 100.0f;
+        m_fHealth = GIRL_HEALTH_MAX;
         m_fShame = 0;
         m_nEletroCnt = 0;
         m_nBattCnt = 0;
@@ -421,14 +421,14 @@ public static class DataManager
     public static void Initialize_Replay()
     {
         m_nAttatcKind = ATTACK_KIND.HAND;
-        m_fHealth = 100.0f;
+        m_fHealth = GIRL_HEALTH_MAX;
         m_fShame = 0;
         m_nPointPlay = 0;
     }
 
     public static void Initialize_Continue()
     {
-        m_fHealth = 100.0f;
+        m_fHealth = GIRL_HEALTH_MAX;
         m_fShame = 0;
     }
 
