@@ -603,8 +603,7 @@ public static class DataManager
 
     public static FaceSlot_Info Get_Default_Face(EMOTION_KIND Kind)
     {
-        FaceSlot_Info Info;
-        Info = new FaceSlot_Info();
+        FaceSlot_Info Info = new FaceSlot_Info();
         switch (Kind)
         {
             case EMOTION_KIND.NORMAL:
