@@ -368,8 +368,6 @@ public static class DataManager
 
     #region FUNCTION
 
-    #region SECTION 1. DM Initialize! 
-
     public static void Initialize()
     {
         #region setting
@@ -693,7 +691,6 @@ public static class DataManager
 
         return new Color32(r,g,b,a);
     }
-    #endregion
     #endregion
 
 }
